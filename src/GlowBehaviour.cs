@@ -19,11 +19,10 @@ public class GlowBehaviour : MonoBehaviour
 
 	private void Update () 
 	{
-		_fader.Update(Time.deltaTime);
-
-		// The material is only written while a fade is running.
+		// The material is only written while a fade is running, its last step included.
 		if (_fader.IsFading())
 		{
+			_fader.Update(Time.deltaTime);
 			Color c = new Color(1, 0, 0, _fader.GetValue());
 			renderer.material.SetColor("_TintColor", c);
 		}

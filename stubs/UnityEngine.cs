@@ -294,13 +294,10 @@ public class GameObject
 	}
 
 	/// <summary>
-	/// Calls the named method, public or private, on every MonoBehaviour of this object, if it
-	/// is active.
+	/// Calls the named method, public or private, on every MonoBehaviour of this object.
 	/// </summary>
-	public void SendMessage(string methodName)
+	private void SendMessage(string methodName)
 	{
-		if (!active)
-			return;
 		foreach (Component c in _components.ToArray())
 		{
 			MethodInfo method = c.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);

@@ -140,6 +140,7 @@ public class MainBehaviour : MonoBehaviour
 		_glowBehaviour.FadeOut();
 		
 		_particleEmitter.emit = false;
+		_particleEmitterAnalyze.emit = false;
 		
 		_bar1.active = false;
 		_bar2.active = false;

@@ -69,7 +69,7 @@ public class MovementRecorder
 
 	public Vector3 GetValue(float time)
 	{
-		Vector3 result = new Vector2();
+		Vector3 result = new Vector3();
 		// Slots never recorded read as zero.
 		result.x = _x[(int)(time*10)];
 		result.y = _y[(int)(time*10)];

@@ -8,12 +8,6 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-public struct Vector2
-{
-	public float x;
-	public float y;
-}
-
 public struct Vector3
 {
 	public float x;
@@ -31,7 +25,6 @@ public struct Vector3
 
 	public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
 	public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
-	public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0); }
 
 	public override string ToString()
 	{
